@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Tilts the camera down to 45 degrees after the kick and back up to its start pitch after landing.
+/// </summary>
+public class CameraRotationScript : MonoBehaviour
+{
+    float cameraStarRotation_X;
+    float cameraMaxRotation_X = 45;
+
+    bool weatherRotationUP;
+    bool weatherRotationDown;
+    public bool WeatherRotationUP { set => weatherRotationUP = value; }
+    public bool WeatherRotationDown { set => weatherRotationDown = value; }
+    private void Start()
+    {
+        cameraStarRotation_X = MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x;
+    }
+    private void LateUpdate()
+    {
+        // Downward tilt is quick, at 100 degrees per second, and stops once past 45.
+        if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x <= cameraMaxRotation_X)
+        {
+            if (weatherRotationDown)
+            {
+                transform.Rotate(new Vector3(1, 0, 0), 100 * Time.deltaTime);
+                if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x > cameraMaxRotation_X)
+                {
+                    weatherRotationDown = false;
+                }                
+            }
+        }
+        if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x >= cameraStarRotation_X)
+        {
+            if (weatherRotationUP)
+            {
+                // Upward return is slower, at 10 degrees per second, and stops once below the
+                // start pitch.
+                transform.Rotate(new Vector3(-1, 0, 0), 10 * Time.deltaTime);
+                if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x < cameraStarRotation_X)
+                {
+                    weatherRotationUP = false;
+                }
+            }
+        }
+    }
+}
