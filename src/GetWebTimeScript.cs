@@ -9,7 +9,7 @@ using UnityEngine.Networking;
 */
 public class GetWebTimeScript : MonoBehaviour
 {
-    private string url1 = "https://www.baidu.com";
+    public string url1 = "https://www.baidu.com";
 
     public DateTime  timer_BeiJing { get; set; }
 
