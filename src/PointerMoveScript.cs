@@ -115,7 +115,7 @@ public class PointerMoveScript : MonoBehaviour
             tempyCreat.transform.position = Vector3.zero;
             return 0;        
         }
-        else if (angle > ban + angleBAN && angle <= ban + angleBAN)        
+        else if (angle > angleBAN && angle <= ban * 2 + angleBAN)        
         {
             return 1;        
         }
@@ -133,7 +133,7 @@ public class PointerMoveScript : MonoBehaviour
         }
         else        
         {
-            // Angles that match no earlier band land here, as do those past the outer edge.
+            // Angles past the outer edge land here.
             return  5;
         }
     }
