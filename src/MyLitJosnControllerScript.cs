@@ -27,7 +27,7 @@ public class MyLitJosnControllerScript
     {
         if (saveJson == null)
         {
-            saveJson = new SaveJsonScripts();
+            saveJson = File.Exists(filePath) ? ReadLitJson() : new SaveJsonScripts();
         }
         switch (_name)
         {
