@@ -41,6 +41,7 @@ public class HomeButtonScript : MonoBehaviour {
     void Start() {
 
         SetButSprite(HomeButtonEnum.FOOBALL);
+        GameControllerScript.Instance.TaskShowNumAndNew();
 
         footBall.transform.GetComponent<Button>().onClick.AddListener(FootBallBut);
         taskPage.transform.GetComponent<Button>().onClick.AddListener(TaskBut);

@@ -84,9 +84,9 @@ public class MyToolsScript
     public bool Probability(int _probability)
     {
         int value = _probability;
-        // Range(0,100) gives 0 to 99, so the check passes for value + 1 of 100 outcomes: 0 still
-        // hits 1%, and 99 or more always hits.
-        if (UnityEngine.Random.Range(0,100) <= value)
+        // Range(0,100) gives 0 to 99, so the check passes for value of 100 outcomes: 0 never hits,
+        // and 100 or more always hits.
+        if (UnityEngine.Random.Range(0,100) < value)
         {
             return true;
         }
