@@ -53,15 +53,15 @@ public class DownTimeScript : MonoBehaviour
             timer++;
             if (timer >= 60)
             {
-                // currentCount grows each second, not each completed cycle, so the stop check
-                // compares seconds elapsed against the count.
-                currentCount++;
                 secondTime++;
                 timer = 0;
             }
             if (secondTime >= timerCD)
             {
                 secondTime = 0;
+                // currentCount grows each completed cycle, so the stop check compares cycles
+                // against the count.
+                currentCount++;
                 // With a count of 0 the timer never stops and keeps repeating every timerCD
                 // seconds.
                 if (currentCount == downTimeCount && downTimeCount != 0)
