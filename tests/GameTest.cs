@@ -56,6 +56,7 @@ public abstract class GameTest : IDisposable
     public void Dispose()
     {
         Assert.Empty(Engine.Errors);
-        Directory.Delete(Data, true);
+        if (Directory.Exists(Data))
+            Directory.Delete(Data, true);
     }
 }
