@@ -18,7 +18,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.InFixedUpdate ? Engine.FixedTime : Engine.FrameTime;
-        public static float time => Engine.Time;
     }
 
     public static class Debug
