@@ -31,9 +31,8 @@ public class RoundTests : GameTest
     [Fact]
     public void FlightDisplayFollowsTheBall()
     {
-        OpenGameScene();
-        Game.LevelNum = 3;
         Start();
+        Game.LevelNum = 3;
         Engine.Run(2);
         Assert.Equal("第3关", TextAt("GameSceneCanvas/LevelText"));
         Assert.Equal("240", TextAt("GameSceneCanvas/FlyDistanceBG/EndLevelNumText"));
@@ -87,8 +86,7 @@ public class RoundTests : GameTest
         OpenGameScene();
         Kick(angle);
         Assert.Equal(score, Field(Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>(), "angleTargetNum"));
-        Start();
-        Engine.Run(2);
+        OpenGameScene();
         Kick(-angle);
         Assert.Equal(score, Field(Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>(), "angleTargetNum"));
     }
@@ -105,8 +103,7 @@ public class RoundTests : GameTest
         Engine.Run(1);
         // 50 + 10 force + 60 speed + 6 x 1.2 elasticity
         Assert.Equal(127, Field(Find("Ball").GetComponent<BallMoveScript>(), "_targetDistance"));
-        Start();
-        Engine.Run(2);
+        OpenGameScene();
         Kick(30.1f);
         Engine.Run(1);
         // 50 + 10 + 60 + 6 x (1.2 - 3.01), at half for score 5

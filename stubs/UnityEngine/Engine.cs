@@ -66,9 +66,9 @@ namespace UnityEngine
             {
                 building--;
                 if (building == 0)
-                    foreach (GameObject go in objects.Skip(first).ToList())
-                        if (go.activeInHierarchy)
-                            WakeTree(go);
+                    foreach (GameObject go in objects.Skip(first).Where(o => o.activeInHierarchy).ToList())
+                        foreach (Component c in go.components.ToList())
+                            Wake(c);
             }
         }
         static void Build(Action build) => Build<object>(() => { build(); return null; });
@@ -198,17 +198,17 @@ namespace UnityEngine
         static float fixedTime;
         static IEnumerable<MonoBehaviour> Live() =>
             objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList());
-        static bool Runs(MonoBehaviour b) => !b.destroyed && b.started && b.enabled && b.gameObject.activeInHierarchy;
+        static bool Active(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
         static void Message(string method)
         {
             foreach (MonoBehaviour b in Live())
-                if (Runs(b))
+                if (b.started && Active(b))
                     Call(b, method);
         }
         static void CallStarts()
         {
             foreach (MonoBehaviour b in Live())
-                if (b.awoken && !b.started && !b.destroyed && b.enabled && b.gameObject.activeInHierarchy)
+                if (b.awoken && !b.started && Active(b))
                 {
                     b.started = true;
                     Call(b, "Start");
