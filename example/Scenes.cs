@@ -202,8 +202,7 @@ public static class Scenes
             GameObject page = Ui("MyMessagePageCanvas", null);
             GameObject singIn = Ui("SingInBGImage", page, typeof(CreatSingInScript), typeof(SingInManagerScript));
             SingInTile("SingInSeven", singIn).SetActive(false);
-            Btn("LuckTurntableBut", page, "luckTurntable").GetComponent<Button>().onClick
-                .AddListener(() => MyToolsScript.Instance.CreatUGUI(UINameEnum.LuckTurntableCanvas));
+            Btn("LuckTurntableBut", page, "luckTurntable", typeof(OpenLuckyTruntableScript));
             return page;
         });
         Prefab("UI/SingInUI/SingIn", () => SingInTile("SingIn", null));

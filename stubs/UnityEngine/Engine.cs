@@ -240,6 +240,8 @@ namespace UnityEngine
                     Step(c);
             }
             coroutines.RemoveAll(c => c.done);
+            if (coroutines.Any(c => c.waitFor is WWW w && !w.isDone))
+                System.Threading.Thread.Sleep(TimeSpan.FromSeconds(FrameTime)); // a download waits in real time, as in Unity
             foreach (var due in invokes.Where(i => i.due <= Time + 1e-5f).ToList())
             {
                 invokes.Remove(due);
