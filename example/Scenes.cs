@@ -140,8 +140,9 @@ public static class Scenes
         {
             GameObject page = Ui("LoadGameCanvas", null);
             Label("LoadText", page, "加载中");
-            Picture("LoadBall", page, "loadBall").tag = "LoadScene";
-            page.transform.Find("LoadBall").gameObject.AddComponent<LoadGameScript>();
+            GameObject ball = Picture("LoadBall", page, "loadBall");
+            ball.tag = "LoadScene";
+            ball.AddComponent<LoadGameScript>();
             Ui("MaxBallPos", page).transform.localPosition = new Vector3(500, 0, 0);
             return page;
         });

@@ -215,6 +215,8 @@ namespace UnityEngine
                 }
         }
 
+        static bool Downloading(Coroutine c) => c.waitFor is WWW w && !w.isDone;
+
         /// <summary>One frame: fixed steps with physics, Start, Update, coroutines, Invoke, LateUpdate, then destroys and scene loads.</summary>
         public static void Frame()
         {
@@ -236,11 +238,11 @@ namespace UnityEngine
             {
                 if (c.done || c.owner.destroyed || !c.owner.gameObject.activeInHierarchy)
                     c.done = true;
-                else if (c.frame != FrameCount && !(c.waitFor is WWW w && !w.isDone) && !(c.waitFor is AsyncOperation a && !a.isDone))
+                else if (c.frame != FrameCount && !Downloading(c) && !(c.waitFor is AsyncOperation a && !a.isDone))
                     Step(c);
             }
             coroutines.RemoveAll(c => c.done);
-            if (coroutines.Any(c => c.waitFor is WWW w && !w.isDone))
+            if (coroutines.Any(Downloading))
                 System.Threading.Thread.Sleep(TimeSpan.FromSeconds(FrameTime)); // a download waits in real time, as in Unity
             foreach (var due in invokes.Where(i => i.due <= Time + 1e-5f).ToList())
             {
