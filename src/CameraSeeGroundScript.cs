@@ -11,7 +11,7 @@ public class CameraSeeGroundScript : MonoBehaviour
         for (int i = 0; i < cameraFov.Length; i++)
         {
             RaycastHit hitInfo;
-            if (Physics.Raycast(Camera.main.ViewportPointToRay(cameraFov[i] - transform.position), out hitInfo, 100))
+            if (Physics.Raycast(new Ray(transform.position, cameraFov[i] - transform.position), out hitInfo, 100))
             {
                 if (i == 0)
                 {

@@ -28,8 +28,7 @@ public class LuckyTruntableControllerScript : MonoBehaviour
     }
     void BeganToDraw()
     {
-        // The count is not checked, so draws continue and go below zero.
-        if (!weatherCurrentRun)
+        if (!weatherCurrentRun && getNum > 0)
         {
             getNum -= 1;
             PlayerPrefs.SetInt("LuckyDrow", getNum);

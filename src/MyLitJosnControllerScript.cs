@@ -175,7 +175,7 @@ public class MyLitJosnControllerScript
     public SaveJsonScripts ReadLitJson()
     {
         // Throws if no save has been written yet.
-        SaveJsonScripts saveData = JsonMapper.ToObject<SaveJsonScripts>(File.ReadAllText(filePath));
+        SaveJsonScripts saveData = saveJson = JsonMapper.ToObject<SaveJsonScripts>(File.ReadAllText(filePath));
         return saveData;
     }
 }

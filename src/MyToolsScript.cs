@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Collections.Generic;
 using UnityEngine;
@@ -36,9 +37,7 @@ public class MyToolsScript
         temString = temString.Remove(0, 1);
         string str = temString.Remove(temString.Length - 1, 1);
         string[] tempArray = str.Split(',');
-        // float.Parse uses the current culture, so a locale with a comma decimal separator would
-        // split wrongly.
-        return new Vector3(float.Parse(tempArray[0]), float.Parse(tempArray[1]), float.Parse(tempArray[2]));
+        return new Vector3(float.Parse(tempArray[0], CultureInfo.InvariantCulture), float.Parse(tempArray[1], CultureInfo.InvariantCulture), float.Parse(tempArray[2], CultureInfo.InvariantCulture));
     }
     //获取相机指定距离的视口四角世界坐标
     public Vector3[] GetCameraFovPositionByDistance(Camera cam, float distance)

@@ -58,6 +58,7 @@ public class PointerMoveScript : MonoBehaviour
 
         //动画播放完成开始发射足球
         _playerAnimator.Play("PlayFootBall",0,0f);
+        _playerAnimator.Update(0f);
         // Launches the ball 0.2 seconds before the kick animation ends, so it leaves with the
         // foot.
         Invoke("StarBallMove", _playerAnimator.GetCurrentAnimatorStateInfo(0).length-0.2f);
@@ -67,7 +68,7 @@ public class PointerMoveScript : MonoBehaviour
          //足球拖尾
         GameObject tempzero_Effect =Instantiate(Resources.Load<GameObject>("Effect/EffectTuoWei"));
         tempzero_Effect.transform.SetParent(GameObject.FindGameObjectWithTag("Ball").transform);
-        tempzero_Effect.transform.position = Vector3.zero;
+        tempzero_Effect.transform.localPosition = Vector3.zero;
         //方向计算尺子方向
         Vector3 _balldDirection = GameObject.Find("Target").transform.position- transform.position;
         //开启足球的移动 方向{目标-自身位置}//动力系数//准星的得分

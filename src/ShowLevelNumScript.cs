@@ -17,8 +17,8 @@ public class ShowLevelNumScript : MonoBehaviour {
         if (PlayerPrefs.GetInt("SwitchRedPackge") == 1)
         {
             MyToolsScript.Instance.GameObjectShowOrHide(true, new GameObject[] { ShowGetRedPackgeLevelNum.gameObject });
-            // Rewards come every 5 levels. Level 7 gives 5 - 2 = 3, and level 10 gives 5.
-            int _nextNum = 5 - (_currLevelNum % 5);
+            // Rewards come every 5 levels. Level 7 gives 5 - 2 = 3, and level 10 gives 0.
+            int _nextNum = (5 - (_currLevelNum % 5)) % 5;
             if (_nextNum == 0)
             {
                 ShowGetRedPackgeLevelNum.GetComponent<Text>().text = "通过本关获得红包";

@@ -172,6 +172,7 @@ public class UpAttributeScript : MonoBehaviour {
 
     public virtual int GetUpLevelGoldNum(int levelNum)
     {
+        SumNum = 0;
         for (int i = 1; i <= levelNum; i++)
         {
             SumNum += Mathf.Pow(1.2f, i);

@@ -124,8 +124,16 @@ public class PageTests : GameTest
         Click(wheel + "/CloseButton");
         Engine.Run(0.1f);
         Assert.Null(Find(wheel));
-        Start();
+        OpenGameScene(rewardSwitch: true);
         Assert.Equal(9, PlayerPrefs.GetInt("LuckyDrow"));
+        PlayerPrefs.SetInt("LuckyDrow", 0);
+        Click(Tabs + "MyMessage");
+        Engine.Run(0.1f);
+        Click("MyMessagePageCanvas(Clone)/LuckTurntableBut");
+        Engine.Run(0.1f);
+        Click(wheel + "/StarBagTruntableButton");
+        Assert.Equal("剩余次数:0", TextAt(wheel + "/TruntableNumText"));
+        Assert.False((bool)Field(Find(wheel).GetComponent<LuckyTruntableControllerScript>(), "weatherCurrentRun"));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -89,6 +90,15 @@ public class RoundTests : GameTest
         OpenGameScene();
         Kick(-angle);
         Assert.Equal(score, Field(Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>(), "angleTargetNum"));
+    }
+
+    [Fact]
+    public void TheAimScoreReadsTheAngleAlikeWhereTheDecimalSeparatorIsAComma()
+    {
+        OpenGameScene();
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("de-DE");
+        Kick(13.8f);
+        Assert.Equal(2, Field(Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>(), "angleTargetNum"));
     }
 
     [Fact]

@@ -44,6 +44,8 @@ public class UpgradeTests : GameTest
         Game.GoldNum = 140;
         Engine.Run(2);
         Assert.Equal("upLevelB", SpriteAt(Panel + "/UpLevelBut"));
+        UpAttributeScript button = Find(Panel).GetComponent<UpAttributeScript>();
+        Assert.Equal(new[] { 62, 62 }, new[] { button.GetUpLevelGoldNum(1), button.GetUpLevelGoldNum(1) });
         Click(Panel + "/UpLevelBut");
         Engine.Run(0.1f);
         Assert.Equal(2, Game.Force);

@@ -64,6 +64,8 @@ namespace UnityEngine
         public string playing { get; private set; }
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) => playing = stateName;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { length = ClipLength };
+        /// <summary>Play already takes effect at once here, so there is nothing to apply.</summary>
+        public void Update(float deltaTime) { }
     }
 
     public class Camera : Behaviour
