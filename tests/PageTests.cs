@@ -101,10 +101,7 @@ public class PageTests : GameTest
     public void LuckyWheelSpendsADrawSpinsToThePrizeAndCloses()
     {
         OpenGameScene(rewardSwitch: true);
-        Click(Tabs + "MyMessage");
-        Engine.Run(0.1f);
-        Click("MyMessagePageCanvas(Clone)/LuckTurntableBut");
-        Engine.Run(0.1f);
+        OpenWheel();
         const string wheel = "LuckTurntableCanvas(Clone)";
         Assert.Equal("剩余次数:10", TextAt(wheel + "/TruntableNumText"));
         Click(wheel + "/StarBagTruntableButton");
@@ -127,13 +124,18 @@ public class PageTests : GameTest
         OpenGameScene(rewardSwitch: true);
         Assert.Equal(9, PlayerPrefs.GetInt("LuckyDrow"));
         PlayerPrefs.SetInt("LuckyDrow", 0);
-        Click(Tabs + "MyMessage");
-        Engine.Run(0.1f);
-        Click("MyMessagePageCanvas(Clone)/LuckTurntableBut");
-        Engine.Run(0.1f);
+        OpenWheel();
         Click(wheel + "/StarBagTruntableButton");
         Assert.Equal("剩余次数:0", TextAt(wheel + "/TruntableNumText"));
         Assert.False((bool)Field(Find(wheel).GetComponent<LuckyTruntableControllerScript>(), "weatherCurrentRun"));
+
+        void OpenWheel()
+        {
+            Click(Tabs + "MyMessage");
+            Engine.Run(0.1f);
+            Click("MyMessagePageCanvas(Clone)/LuckTurntableBut");
+            Engine.Run(0.1f);
+        }
     }
 
     [Fact]
