@@ -148,7 +148,7 @@ public static class Scenes
         });
         Prefab("TempCanvas", () =>
         {
-            GameObject page = Ui("TempCanvas", null, typeof(TmepsssScript));
+            GameObject page = Ui("TempCanvas", null, typeof(TempCanvasScript));
             Label("Text", page, "暂未开通");
             return page;
         });

@@ -13,12 +13,12 @@ public class AccomplishTaskScript : MonoBehaviour {
      * 统计已完成的每日任务与线上任务数量
      * 
      */
-	public int WeathreTaskAccomPlish()
+	public int GetAccomplishTaskNum()
 	{
 		SaveJsonScripts _jsonScr = MyToolsScript.Instance.JsonController.ReadLitJson();
 		if (_jsonScr == null) { return 0; }
 
-		int _accomPlishNum = 0;
+		int _accomplishNum = 0;
 
 		//每日任务
 		for (int i = 0; i < _jsonScr.evelyDayArr.Length; i++)
@@ -26,7 +26,7 @@ public class AccomplishTaskScript : MonoBehaviour {
 			// Only a progress value of exactly 1 counts as finished.
 			if (_jsonScr.evelyDayArr[i].progress == 1)
 			{
-				_accomPlishNum++;
+				_accomplishNum++;
 			}
 		}
 
@@ -35,11 +35,11 @@ public class AccomplishTaskScript : MonoBehaviour {
 		{
 			if (_jsonScr.lineArr[i].progress == 1)
 			{
-				_accomPlishNum++;
+				_accomplishNum++;
 			}
 		}
 
-		return _accomPlishNum;
+		return _accomplishNum;
 	}
 
 	#endregion

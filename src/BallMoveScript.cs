@@ -17,7 +17,7 @@ public class BallMoveScript : MonoBehaviour
     public GameObject ball;
 
     int _targetDistance;
-    Vector3 _balldDirection;
+    Vector3 _ballDirection;
 
     Rigidbody ballRig;
     float ballSpeed;
@@ -79,16 +79,16 @@ public class BallMoveScript : MonoBehaviour
                 break;
         }
         //赋值足球移动的方向
-        _balldDirection = dir;
+        _ballDirection = dir;
 
         //摄像机移动
         cameraRotation_Script.WeatherRotationDown = true;
         //足球朝向目标方向
-        transform.LookAt(_balldDirection);
+        transform.LookAt(_ballDirection);
         //足球速度系数
         ballSpeed = GameControllerScript.Instance.Speed*0.1f+1;
         //入射足球
-        ballRig.AddForce(new Vector3(_balldDirection.x * 10f * 5 * ballSpeed, _balldDirection.y + 160, _balldDirection.z * 10f * 5* ballSpeed), ForceMode.Force);
+        ballRig.AddForce(new Vector3(_ballDirection.x * 10f * 5 * ballSpeed, _ballDirection.y + 160, _ballDirection.z * 10f * 5* ballSpeed), ForceMode.Force);
         //开启相机球移动
         Camera.main.GetComponent<CameraMoceScript>().WeatherMoveBallDown = true;
         //足球开始移动
@@ -144,7 +144,7 @@ public class BallMoveScript : MonoBehaviour
                     weatherJieSuoY = false;
                 }
                 //小球陆地反弹移动
-                ballRig.AddForce(new Vector3(_balldDirection.x * (1 + GameControllerScript.Instance.Elastic * 0.05f), -1 * (1 + GameControllerScript.Instance.Elastic * 0.05f), _balldDirection.z * (1 + GameControllerScript.Instance.Elastic * 0.05f)), ForceMode.Impulse);
+                ballRig.AddForce(new Vector3(_ballDirection.x * (1 + GameControllerScript.Instance.Elastic * 0.05f), -1 * (1 + GameControllerScript.Instance.Elastic * 0.05f), _ballDirection.z * (1 + GameControllerScript.Instance.Elastic * 0.05f)), ForceMode.Impulse);
                 ballRig.useGravity = true;
             }
         }

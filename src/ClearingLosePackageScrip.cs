@@ -12,7 +12,7 @@ public class ClearingLosePackageScrip : MonoBehaviour
     //显示获得的金币
     Text getGoldNum;
     //双倍广告按钮
-    Button douubleGet_But;
+    Button doubleGet_But;
     //直接领取按钮
     Button nextPackage_But;
     // Start is called before the first frame update
@@ -21,7 +21,7 @@ public class ClearingLosePackageScrip : MonoBehaviour
         //实例组件
         level_Text = transform.Find("LevelText");
         getGoldNum = transform.Find("ShowText/NumberText").GetComponent<Text>();
-        douubleGet_But = transform.Find("DoubleAwardGetBut").GetComponent<Button>();
+        doubleGet_But = transform.Find("DoubleAwardGetBut").GetComponent<Button>();
         nextPackage_But = transform.Find("NextButton").GetComponent<Button>();
         //文本显示金币
         getGoldNum.text = GameControllerScript.Instance.AGetGold.ToString();
@@ -34,12 +34,12 @@ public class ClearingLosePackageScrip : MonoBehaviour
             level_Text.GetComponent<Text>().text = "还差" + ((5- (GameControllerScript.Instance.LevelNum - 1) % 5)) + "关获得红包";
         }
         //调用方法双倍奖励
-        douubleGet_But.onClick.AddListener(DoubleGetGold);
+        doubleGet_But.onClick.AddListener(DoubleGetGold);
         nextPackage_But.onClick.AddListener(NetPackage);
     }
     void DoubleGetGold()
     {
-        GameControllerScript.Instance.Tempsssssssss();
+        GameControllerScript.Instance.ShowTempCanvas();
     }
     void NetPackage()
     {

@@ -13,7 +13,7 @@ public class ClearingWinPackageScript : MonoBehaviour
     //显示获得的金币
     Text getGoldNum;
     //双倍广告按钮
-    Button douubleGet_But;
+    Button doubleGet_But;
     //直接领取按钮
     Button nextPackage_But;
     // Start is called before the first frame update
@@ -22,7 +22,7 @@ public class ClearingWinPackageScript : MonoBehaviour
         //实例组件
         level_Text = transform.Find("LevelText");      
         getGoldNum = transform.Find("ShowText/NumberText").GetComponent<Text>();
-        douubleGet_But = transform.Find("DoubleAwardGetBut").GetComponent<Button>();
+        doubleGet_But = transform.Find("DoubleAwardGetBut").GetComponent<Button>();
         nextPackage_But = transform.Find("NextButton").GetComponent<Button>();
         red_Image = transform.Find("ProgressBGImage");
 
@@ -41,12 +41,12 @@ public class ClearingWinPackageScript : MonoBehaviour
             red_Image.Find("ProgressImage").GetComponent<Image>().fillAmount = 0.2f * ((GameControllerScript.Instance.LevelNum-1) % 5);
         }
         //调用方法双倍奖励
-        douubleGet_But.onClick.AddListener(DoubleGetGold);
+        doubleGet_But.onClick.AddListener(DoubleGetGold);
         nextPackage_But.onClick.AddListener(NetPackage);
     }
     void DoubleGetGold()
     {
-        GameControllerScript.Instance.Tempsssssssss();
+        GameControllerScript.Instance.ShowTempCanvas();
     }
     void NetPackage()
     {

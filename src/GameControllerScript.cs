@@ -71,8 +71,8 @@ public class GameControllerScript : MonoBehaviour
             MyToolsScript.Instance.JsonController.SaveDateToLitJson(lineDayTaskNum,arrDay, JsonDateNameEnum.evelyDayArr, arrDoubleDay);
             
             // Seven sign-in entries, all starting at 1.
-            int[] arrss= new int[] { 1,1,1,1,1,1,1 };
-            MyToolsScript.Instance.JsonController.SaveSingInDataToJson(arrss);
+            int[] haveToReceive= new int[] { 1,1,1,1,1,1,1 };
+            MyToolsScript.Instance.JsonController.SaveSingInDataToJson(haveToReceive);
             PlayerPrefs.SetString("StarLitJsonDate", "kaishi");
         }
     }
@@ -182,7 +182,7 @@ public class GameControllerScript : MonoBehaviour
     public bool FootBallMove { get => footBallMove; set => footBallMove = value; }
     public void TaskShowNumAndNew()
     {
-        int tempTaskNum = GetComponent<AccomplishTaskScript>().WeathreTaskAccomPlish();
+        int tempTaskNum = GetComponent<AccomplishTaskScript>().GetAccomplishTaskNum();
         Transform showTaskNum = GameObject.Find("GameSceneCanvas/GameButControllBGImage/Task").transform.Find("AccomplishImage");
         // Badge shows only with at least one finished task; zero or less hides it.
         if (tempTaskNum>0)
@@ -202,7 +202,7 @@ public class GameControllerScript : MonoBehaviour
     /// Opens the placeholder canvas only when the reward switch is off, and only once while it
     /// still exists.
     /// </summary>
-    public void Tempsssssssss()
+    public void ShowTempCanvas()
     {
         if (PlayerPrefs.GetInt("SwitchRedPackge") == 0)
         {

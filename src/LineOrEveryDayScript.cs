@@ -143,20 +143,20 @@ public class RedTaskData
         if (name==TaskKingEnum.LinTask)
         {
             // The result holds one ID per configured task. If the save has fewer entries than the
-            // config, reading nw[i] throws; extra save entries are dropped after sorting.
+            // config, reading taskList[i] throws; extra save entries are dropped after sorting.
             int LinetaskdateDataAutoCount = StaticData.Ins.LinetaskdateDataAutoDate.Count;
             int[] id = new int[LinetaskdateDataAutoCount];        
             LineTaskClass[] lineTaskClass = jsonDateInfo.lineArr;
-            List<LineTaskClass> nw = new List<LineTaskClass>();
+            List<LineTaskClass> taskList = new List<LineTaskClass>();
             for (int i = 0; i < lineTaskClass.Length; i++)
             {
-                nw.Add(lineTaskClass[i]);
+                taskList.Add(lineTaskClass[i]);
             }
             // List.Sort is unstable, so tasks with equal progress may come out in any order.
-            nw.Sort(tempty);
+            taskList.Sort(CompareProgress);
             for (int i = 0; i < LinetaskdateDataAutoCount; i++)
             {
-                id[i] = nw[i].id;
+                id[i] = taskList[i].id;
             }
             return id;
         }
@@ -165,20 +165,20 @@ public class RedTaskData
             int DailytaskDataAutoDataCount = StaticData.Ins.DailytaskDataAutoData.Count;
             int[] id = new int[DailytaskDataAutoDataCount];        
             EveryDayTaskClass[] everydayTaskClass = jsonDateInfo.evelyDayArr;
-            List<EveryDayTaskClass> nw = new List<EveryDayTaskClass>();
+            List<EveryDayTaskClass> taskList = new List<EveryDayTaskClass>();
             for (int i = 0; i < everydayTaskClass.Length; i++)
             {
-                nw.Add(everydayTaskClass[i]);
+                taskList.Add(everydayTaskClass[i]);
             }
-            nw.Sort(tempty);
+            taskList.Sort(CompareProgress);
             for (int i = 0; i < DailytaskDataAutoDataCount; i++)
             {
-                id[i] = nw[i].id;
+                id[i] = taskList[i].id;
             }
             return id;
         }       
     }
-    public int tempty(LineTaskClass id1, LineTaskClass id2)
+    public int CompareProgress(LineTaskClass id1, LineTaskClass id2)
     {
         // A progress of exactly 1.1 marks a finished task; finished tasks compare as equal and
         // sort after every unfinished one.
@@ -206,7 +206,7 @@ public class RedTaskData
                 return 0;
         }
     }
-    public int tempty(EveryDayTaskClass id1, EveryDayTaskClass id2)
+    public int CompareProgress(EveryDayTaskClass id1, EveryDayTaskClass id2)
     {
         if (id1.progress == 1.1f && id2.progress == 1.1f)
         {

@@ -28,19 +28,19 @@ public class LoadGameScript : MonoBehaviour
         if (async == null)
             return;
       
-        int a;
+        int targetProcess;
         // With activation held back, progress stops at 0.9, so 0.9 and above count as 100.
         if (async.progress < 0.9f)
         {
-            a = (int)(async.progress * 100);
+            targetProcess = (int)(async.progress * 100);
         }
         else
         {
-            a = 100;
+            targetProcess = 100;
         }
         // The shown value climbs at most one point per frame, so the bar takes at least 100 frames
         // even if loading is instant.
-        if (nowprocess < a)
+        if (nowprocess < targetProcess)
         {
             nowprocess++;
         }

@@ -40,25 +40,25 @@ public class LoadStaticData
         // Rows are split on carriage return after line feeds are dropped, so row 0 is skipped, row
         // 1 holds the column headers and the last row is left out as the empty tail after the
         // final line break.
-        string[] array = csvDict[csvName].Replace("\n", "").Split('\r');
-        string[] text = array[1].Split(',');
+        string[] rows = csvDict[csvName].Replace("\n", "").Split('\r');
+        string[] headers = rows[1].Split(',');
         Stopwatch st = new Stopwatch();
         st.Start();
-        for (int i = 2; i < array.Length - 1; i++)
+        for (int i = 2; i < rows.Length - 1; i++)
         {
-            string[] array2 = array[i].Split(',');
+            string[] cells = rows[i].Split(',');
             T readRow = new T();
-            for (int j = 0; j < text.Length; j++)
+            for (int j = 0; j < headers.Length; j++)
             {
                 // A header may carry extra text after a pipe; only the part before it is used as
                 // the field key.
-                string text2 = text[j].Split('|')[0];
+                string key = headers[j].Split('|')[0];
 
-                readRow[text2] = array2[j];
+                readRow[key] = cells[j];
             }
             // Column 0 is the row key; a repeated id throws on Add, and a row with fewer cells
             // than headers throws on the index.
-            dict.Add(int.Parse(array2[0]), readRow);
+            dict.Add(int.Parse(cells[0]), readRow);
         }
         st.Stop();
     }

@@ -50,10 +50,8 @@ public class PointerMoveScript : MonoBehaviour
         GameControllerScript.Instance.FootBallMove =true;
 
         weatherStarGame = false;
-        Vector3 tempLeavacPos;
-        tempLeavacPos = MyToolsScript.Instance.GetInspectorRotationValueMethod(transform);
         // Only the distance from centre counts, so the left and right sides score the same.
-        angle = Mathf.Abs(tempLeavacPos.y);
+        angle = Mathf.Abs(MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).y);
         angleTargetNum = GetNum(angle);
 
         //动画播放完成开始发射足球
@@ -66,13 +64,13 @@ public class PointerMoveScript : MonoBehaviour
     void StarBallMove()
     {
          //足球拖尾
-        GameObject tempzero_Effect =Instantiate(Resources.Load<GameObject>("Effect/EffectTuoWei"));
-        tempzero_Effect.transform.SetParent(GameObject.FindGameObjectWithTag("Ball").transform);
-        tempzero_Effect.transform.localPosition = Vector3.zero;
+        GameObject trailEffect =Instantiate(Resources.Load<GameObject>("Effect/EffectTuoWei"));
+        trailEffect.transform.SetParent(GameObject.FindGameObjectWithTag("Ball").transform);
+        trailEffect.transform.localPosition = Vector3.zero;
         //方向计算尺子方向
-        Vector3 _balldDirection = GameObject.Find("Target").transform.position- transform.position;
+        Vector3 _ballDirection = GameObject.Find("Target").transform.position- transform.position;
         //开启足球的移动 方向{目标-自身位置}//动力系数//准星的得分
-        GameObject.FindGameObjectWithTag("Ball").GetComponent<BallMoveScript>().StarBallMove(_balldDirection,1.2f-angle*0.1f,angleTargetNum);
+        GameObject.FindGameObjectWithTag("Ball").GetComponent<BallMoveScript>().StarBallMove(_ballDirection,1.2f-angle*0.1f,angleTargetNum);
         //摧毁脚本
         Destroy(transform.GetComponent<PointerMoveScript>());
     }
@@ -112,8 +110,8 @@ public class PointerMoveScript : MonoBehaviour
         if (angle <= angleBAN)
         {
             //创建心动特效
-            GameObject tempyCreat = Instantiate(Resources.Load<GameObject>("Effect/EffectXuLi"));
-            tempyCreat.transform.position = Vector3.zero;
+            GameObject chargeEffect = Instantiate(Resources.Load<GameObject>("Effect/EffectXuLi"));
+            chargeEffect.transform.position = Vector3.zero;
             return 0;        
         }
         else if (angle > angleBAN && angle <= ban * 2 + angleBAN)        

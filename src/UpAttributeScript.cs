@@ -61,7 +61,7 @@ public class UpAttributeScript : MonoBehaviour {
                 }
                 else 
                 {
-                    GameControllerScript.Instance.Tempsssssssss();
+                    GameControllerScript.Instance.ShowTempCanvas();
                 }
                 break;
             case AttributeEnum.Speed:
@@ -75,7 +75,7 @@ public class UpAttributeScript : MonoBehaviour {
                 }
                 else
                 {
-                    GameControllerScript.Instance.Tempsssssssss();
+                    GameControllerScript.Instance.ShowTempCanvas();
                 }
                 break;
             case AttributeEnum.Elasticity:
@@ -89,7 +89,7 @@ public class UpAttributeScript : MonoBehaviour {
                 }
                 else
                 {
-                    GameControllerScript.Instance.Tempsssssssss();
+                    GameControllerScript.Instance.ShowTempCanvas();
                 }
                 break;
             case AttributeEnum.OFFLine:
@@ -104,7 +104,7 @@ public class UpAttributeScript : MonoBehaviour {
                 }
                 else
                 {
-                    GameControllerScript.Instance.Tempsssssssss();
+                    GameControllerScript.Instance.ShowTempCanvas();
                 }
                 break;
             default:

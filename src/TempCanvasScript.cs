@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Destroys its object one second after it starts.
 /// </summary>
-public class TmepsssScript : MonoBehaviour
+public class TempCanvasScript : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()
