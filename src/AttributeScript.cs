@@ -31,7 +31,7 @@ public class AttributeScript : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
-        force_But.GetComponent<Button>().onClick.AddListener(FaceButton);
+        force_But.GetComponent<Button>().onClick.AddListener(ForceButton);
         speed_But.GetComponent<Button>().onClick.AddListener(SpeedButton);
         elasticity_But.GetComponent<Button>().onClick.AddListener(ElasticityButton);
         offline_But.GetComponent<Button>().onClick.AddListener(OffLineButton);
@@ -42,13 +42,13 @@ public class AttributeScript : MonoBehaviour {
             SelectSprite_Arr = new Sprite[4];
         }
 
-        // The Force tab opens first. FaceButton sets the same sprite again and also builds the
+        // The Force tab opens first. ForceButton sets the same sprite again and also builds the
         // panel.
         SelectedSprite(AttributeEnum.Force);
-        FaceButton();
+        ForceButton();
     }
 
-    private void FaceButton()
+    private void ForceButton()
     {
         SelectedSprite(AttributeEnum.Force);
         CreatAtt(AttributeEnum.Force, gameObject);

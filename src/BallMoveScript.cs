@@ -25,7 +25,7 @@ public class BallMoveScript : MonoBehaviour
     /// <summary>
     /// One-shot flags so the y freeze and the later unfreeze each happen only once per kick.
     /// </summary>
-    bool weatherDongJieY = true, weatherJieSuoY = true;
+    bool whetherDongJieY = true, whetherJieSuoY = true;
     private void Start()
     {
         //初始化摄像机旋转脚本
@@ -82,7 +82,7 @@ public class BallMoveScript : MonoBehaviour
         _ballDirection = dir;
 
         //摄像机移动
-        cameraRotation_Script.WeatherRotationDown = true;
+        cameraRotation_Script.WhetherRotationDown = true;
         //足球朝向目标方向
         transform.LookAt(_ballDirection);
         //足球速度系数
@@ -90,25 +90,25 @@ public class BallMoveScript : MonoBehaviour
         //入射足球
         ballRig.AddForce(new Vector3(_ballDirection.x * 10f * 5 * ballSpeed, _ballDirection.y + 160, _ballDirection.z * 10f * 5* ballSpeed), ForceMode.Force);
         //开启相机球移动
-        Camera.main.GetComponent<CameraMoceScript>().WeatherMoveBallDown = true;
+        Camera.main.GetComponent<CameraMoceScript>().WhetherMoveBallDown = true;
         //足球开始移动
-        weatherMove = true;
+        whetherMove = true;
     }
     /// <summary>
     /// Stays false until StarBallMove runs, so FixedUpdate ignores the landing check before the
     /// kick.
     /// </summary>
-    bool weatherMove;
+    bool whetherMove;
     private void FixedUpdate()
     {
 
         // Caps the flight height at about 80 by freezing y the first time the ball reaches it.
-        if (transform.position.y >= 80 && weatherDongJieY)
+        if (transform.position.y >= 80 && whetherDongJieY)
         {
             ballRig.constraints = RigidbodyConstraints.FreezePositionY;
-            weatherDongJieY = false;
+            whetherDongJieY = false;
         }
-        if (weatherMove)
+        if (whetherMove)
         {
             // Once past the target distance the ball is stopped each step and pushed down and
             // forward, so it lands near that distance.
@@ -118,7 +118,7 @@ public class BallMoveScript : MonoBehaviour
                 if (transform.position.y <= 5)
                 {
                     //开启摄像机往上旋转
-                    cameraRotation_Script.WeatherRotationUP = true;
+                    cameraRotation_Script.WhetherRotationUP = true;
                     //足球秒速度为0
                     ballRig.velocity = Vector3.zero;
                     // Drag here slows any roll left after landing, before this script removes
@@ -138,10 +138,10 @@ public class BallMoveScript : MonoBehaviour
                 ballRig.velocity = Vector3.zero;
                 // Freezing y would stop the ball from ever falling, so it is lifted once here
                 // before gravity is turned on.
-                if (weatherJieSuoY)
+                if (whetherJieSuoY)
                 {
                     ballRig.constraints = RigidbodyConstraints.None;
-                    weatherJieSuoY = false;
+                    whetherJieSuoY = false;
                 }
                 //小球陆地反弹移动
                 ballRig.AddForce(new Vector3(_ballDirection.x * (1 + GameControllerScript.Instance.Elastic * 0.05f), -1 * (1 + GameControllerScript.Instance.Elastic * 0.05f), _ballDirection.z * (1 + GameControllerScript.Instance.Elastic * 0.05f)), ForceMode.Impulse);

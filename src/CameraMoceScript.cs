@@ -11,8 +11,8 @@ public class CameraMoceScript : MonoBehaviour
     //朝向
     Vector3 starDirectionBall;
 
-    bool weatherMoveBallDown;
-    public bool WeatherMoveBallDown { set => weatherMoveBallDown = value; }
+    bool whetherMoveBallDown;
+    public bool WhetherMoveBallDown { set => whetherMoveBallDown = value; }
 
     private void Start()
     {
@@ -31,7 +31,7 @@ public class CameraMoceScript : MonoBehaviour
     /// </summary>
     private void LateUpdate()
     {
-        if (weatherMoveBallDown==false)
+        if (whetherMoveBallDown==false)
         {
             //摄像机定位
             transform.position = ball.position + dis;

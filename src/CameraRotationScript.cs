@@ -8,10 +8,10 @@ public class CameraRotationScript : MonoBehaviour
     float cameraStarRotation_X;
     float cameraMaxRotation_X = 45;
 
-    bool weatherRotationUP;
-    bool weatherRotationDown;
-    public bool WeatherRotationUP { set => weatherRotationUP = value; }
-    public bool WeatherRotationDown { set => weatherRotationDown = value; }
+    bool whetherRotationUP;
+    bool whetherRotationDown;
+    public bool WhetherRotationUP { set => whetherRotationUP = value; }
+    public bool WhetherRotationDown { set => whetherRotationDown = value; }
     private void Start()
     {
         cameraStarRotation_X = MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x;
@@ -21,25 +21,25 @@ public class CameraRotationScript : MonoBehaviour
         // Downward tilt is quick, at 100 degrees per second, and stops once past 45.
         if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x <= cameraMaxRotation_X)
         {
-            if (weatherRotationDown)
+            if (whetherRotationDown)
             {
                 transform.Rotate(new Vector3(1, 0, 0), 100 * Time.deltaTime);
                 if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x > cameraMaxRotation_X)
                 {
-                    weatherRotationDown = false;
+                    whetherRotationDown = false;
                 }                
             }
         }
         if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x >= cameraStarRotation_X)
         {
-            if (weatherRotationUP)
+            if (whetherRotationUP)
             {
                 // Upward return is slower, at 10 degrees per second, and stops once below the
                 // start pitch.
                 transform.Rotate(new Vector3(-1, 0, 0), 10 * Time.deltaTime);
                 if (MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).x < cameraStarRotation_X)
                 {
-                    weatherRotationUP = false;
+                    whetherRotationUP = false;
                 }
             }
         }

@@ -35,13 +35,13 @@ public class ClearingLosePackageScrip : MonoBehaviour
         }
         //调用方法双倍奖励
         doubleGet_But.onClick.AddListener(DoubleGetGold);
-        nextPackage_But.onClick.AddListener(NetPackage);
+        nextPackage_But.onClick.AddListener(NextPackage);
     }
     void DoubleGetGold()
     {
         GameControllerScript.Instance.ShowTempCanvas();
     }
-    void NetPackage()
+    void NextPackage()
     {
         // Coins are only added when moving on; the distance is then reset so the next round starts
         // at zero.

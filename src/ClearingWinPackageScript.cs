@@ -42,13 +42,13 @@ public class ClearingWinPackageScript : MonoBehaviour
         }
         //调用方法双倍奖励
         doubleGet_But.onClick.AddListener(DoubleGetGold);
-        nextPackage_But.onClick.AddListener(NetPackage);
+        nextPackage_But.onClick.AddListener(NextPackage);
     }
     void DoubleGetGold()
     {
         GameControllerScript.Instance.ShowTempCanvas();
     }
-    void NetPackage()
+    void NextPackage()
     {
         // With the reward switch on, coins and the scene reload are handled by the reward screen
         // instead of here.

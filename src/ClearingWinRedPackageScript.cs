@@ -12,9 +12,9 @@ public class ClearingWinRedPackageScript : MonoBehaviour
     void Start()
     {
         nextPackage_But = transform.Find("NextButton").GetComponent<Button>();
-        nextPackage_But.onClick.AddListener(NetPackage);
+        nextPackage_But.onClick.AddListener(NextPackage);
     }
-    void NetPackage()
+    void NextPackage()
     {
         GameControllerScript.Instance.GoldNum += GameControllerScript.Instance.AGetGold;
         GameControllerScript.Instance.FlyDistance = 0;

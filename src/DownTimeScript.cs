@@ -14,7 +14,7 @@ public class DownTimeScript : MonoBehaviour
     }
     float timer;
 
-    bool weatherContinuous;
+    bool whetherContinuous;
     int downTimeCount;
     private int currentCount;
     float secondTime;
@@ -66,17 +66,17 @@ public class DownTimeScript : MonoBehaviour
                 // seconds.
                 if (currentCount == downTimeCount && downTimeCount != 0)
                 {
-                    weatherContinuous = true;
+                    whetherContinuous = true;
                 }
-                if (weatherContinuous)
+                if (whetherContinuous)
                 {
-                    DownTimeOve();
+                    DownTimeOver();
                 }
             }
             yield return null;
         }
     }
-    void DownTimeOve()
+    void DownTimeOver()
     {
         StopCoroutine(DownTimer());
         Destroy(this);

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class LineOrEveryDayScript : MonoBehaviour
 {
-    RedTaskData readTask;
+    ReadTaskData readTask;
     Transform lineButton_obj;
     Transform evelyDayButton_obj;
     Button line_But;
@@ -13,7 +13,7 @@ public class LineOrEveryDayScript : MonoBehaviour
     Transform contentTaskShowListBG;
     void Start()
     {
-        readTask = new RedTaskData();
+        readTask = new ReadTaskData();
         // The task page canvas must already be instantiated under its "(Clone)" name, or Find
         // returns null and Start fails.
         contentTaskShowListBG = GameObject.Find("TaskPageCanvas(Clone)").transform.Find("TaskHomePage/TaskBGImage/Scroll View/Viewport/Content");
@@ -135,7 +135,7 @@ public class LineOrEveryDayScript : MonoBehaviour
 /// Builds the display order of task IDs from the saved progress: unfinished tasks by descending
 /// progress, finished ones last.
 /// </summary>
-public class RedTaskData
+public class ReadTaskData
 {
     public int[] ReadTaskID(TaskKingEnum name)
     {

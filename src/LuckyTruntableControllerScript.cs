@@ -9,7 +9,7 @@ public class LuckyTruntableControllerScript : MonoBehaviour
     int prizeNum = 8;
     private int getNum;
     Text showLuckyDrow_Text;
-    bool weatherCurrentRun;
+    bool whetherCurrentRun;
     private int _prize;
     void Start()
     {
@@ -28,7 +28,7 @@ public class LuckyTruntableControllerScript : MonoBehaviour
     }
     void BeganToDraw()
     {
-        if (!weatherCurrentRun && getNum > 0)
+        if (!whetherCurrentRun && getNum > 0)
         {
             getNum -= 1;
             PlayerPrefs.SetInt("LuckyDrow", getNum);
@@ -38,7 +38,7 @@ public class LuckyTruntableControllerScript : MonoBehaviour
             Debug.Log("获得的奖励" + _prize);
             //中奖
             StartCoroutine("PointerRotationIE");
-            weatherCurrentRun = true;
+            whetherCurrentRun = true;
         }
     }
 
@@ -75,7 +75,7 @@ public class LuckyTruntableControllerScript : MonoBehaviour
             {
                 currentCount = 0;
                 speedAngle = 3;
-                weatherCurrentRun = false;
+                whetherCurrentRun = false;
                 StopCoroutine("PointerRotationIE");
             }
             yield return 0;

@@ -9,11 +9,11 @@ public class PointerMoveScript : MonoBehaviour
     //上一帧点的角度
     float rotationY;
     //角度正负
-    float maxRotationAnigle = 33;
-    float mainRotationAnigle = -33;
-    int pointerRationDiction = 1;
+    float maxRotationAngle = 33;
+    float minRotationAngle = -33;
+    int pointerRotationDirection = 1;
     float pointerRotationSpeed = 3;
-    bool weatherStarGame = true;
+    bool whetherStarGame = true;
 
     //动画
     Animator _playerAnimator;
@@ -27,7 +27,7 @@ public class PointerMoveScript : MonoBehaviour
 
     private void Update()
     {
-        if (weatherStarGame)
+        if (whetherStarGame)
         {
             ControllerPointerRotation();
         }
@@ -49,7 +49,7 @@ public class PointerMoveScript : MonoBehaviour
         //游戏开始
         GameControllerScript.Instance.FootBallMove =true;
 
-        weatherStarGame = false;
+        whetherStarGame = false;
         // Only the distance from centre counts, so the left and right sides score the same.
         angle = Mathf.Abs(MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).y);
         angleTargetNum = GetNum(angle);
@@ -83,18 +83,18 @@ public class PointerMoveScript : MonoBehaviour
         rotationY= MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).y;
 
         //校验旋转方向
-        if (rotationY <= mainRotationAnigle)
+        if (rotationY <= minRotationAngle)
         {
-            pointerRationDiction = 1;
+            pointerRotationDirection = 1;
         }
-        if (rotationY>= maxRotationAnigle)
+        if (rotationY>= maxRotationAngle)
         {
-            pointerRationDiction = -1;
+            pointerRotationDirection = -1;
         }
         //校验移动速度
         pointerRotationSpeed = (65- Mathf.Abs(rotationY)) / 30;
         //准星旋转
-        transform.Rotate(transform.up * pointerRationDiction, pointerRotationSpeed * Time.deltaTime*50);
+        transform.Rotate(transform.up * pointerRotationDirection, pointerRotationSpeed * Time.deltaTime*50);
     }
 
     /// <summary>

@@ -68,8 +68,8 @@ public class PageTests : GameTest
         Start();
         foreach (var (id, progress) in new[] { (1, 0.2), (2, 1.1f), (3, 0.5), (4, 1) })
             MyToolsScript.Instance.JsonController.SaveDateToLitJson(JsonDateNameEnum.lineArr, id, TaskDataEnum.progress, progress);
-        Assert.Equal(new[] { 4, 3, 1, 2 }, new RedTaskData().ReadTaskID(TaskKingEnum.LinTask));
-        Assert.Equal(new[] { 1, 2, 3, 4 }, new RedTaskData().ReadTaskID(TaskKingEnum.EveryDayTask));
+        Assert.Equal(new[] { 4, 3, 1, 2 }, new ReadTaskData().ReadTaskID(TaskKingEnum.LinTask));
+        Assert.Equal(new[] { 1, 2, 3, 4 }, new ReadTaskData().ReadTaskID(TaskKingEnum.EveryDayTask));
         Engine.Run(2);
         Assert.Equal("1", TextAt(Tabs + "Task/AccomplishImage/ShowAccNumText"));
         MyToolsScript.Instance.JsonController.SaveDateToLitJson(JsonDateNameEnum.lineArr, 4, TaskDataEnum.progress, 0);
@@ -110,7 +110,7 @@ public class PageTests : GameTest
         Assert.Equal("剩余次数:9", TextAt(wheel + "/TruntableNumText"));
         var script = Find(wheel).GetComponent<LuckyTruntableControllerScript>();
         Engine.Run(30);
-        Assert.False((bool)Field(script, "weatherCurrentRun"));
+        Assert.False((bool)Field(script, "whetherCurrentRun"));
         int prize = (int)Field(script, "_prize");
         float stop = Find(wheel + "/Pointer").transform.rotation.eulerAngles.z;
         Assert.Equal((int)(float)Field(script, "endAngle"), stop);
@@ -127,7 +127,7 @@ public class PageTests : GameTest
         OpenWheel();
         Click(wheel + "/StarBagTruntableButton");
         Assert.Equal("剩余次数:0", TextAt(wheel + "/TruntableNumText"));
-        Assert.False((bool)Field(Find(wheel).GetComponent<LuckyTruntableControllerScript>(), "weatherCurrentRun"));
+        Assert.False((bool)Field(Find(wheel).GetComponent<LuckyTruntableControllerScript>(), "whetherCurrentRun"));
 
         void OpenWheel()
         {
