@@ -187,13 +187,13 @@ public class MyToolsScript
 
 
     //---------------------------》》Json练习
-    private MyLitJosnControllerScript jsonController;
-    public MyLitJosnControllerScript JsonController
+    private MyLitJsonControllerScript jsonController;
+    public MyLitJsonControllerScript JsonController
     {
         get
         {
             if (jsonController == null)
-                jsonController = new MyLitJosnControllerScript();
+                jsonController = new MyLitJsonControllerScript();
             return jsonController;
         }
     }

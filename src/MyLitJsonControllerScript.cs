@@ -1,7 +1,7 @@
 using System.IO;
 using UnityEngine;
 using LitJson;
-public class MyLitJosnControllerScript
+public class MyLitJsonControllerScript
 {       //存档地址
 
     /// <summary>
