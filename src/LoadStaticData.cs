@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Collections.Generic;
 using UnityEngine;
 public class LoadStaticData
@@ -42,8 +41,6 @@ public class LoadStaticData
         // final line break.
         string[] rows = csvDict[csvName].Replace("\n", "").Split('\r');
         string[] headers = rows[1].Split(',');
-        Stopwatch st = new Stopwatch();
-        st.Start();
         for (int i = 2; i < rows.Length - 1; i++)
         {
             string[] cells = rows[i].Split(',');
@@ -60,7 +57,6 @@ public class LoadStaticData
             // than headers throws on the index.
             dict.Add(int.Parse(cells[0]), readRow);
         }
-        st.Stop();
     }
 
    

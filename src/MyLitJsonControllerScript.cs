@@ -140,9 +140,9 @@ public class MyLitJsonControllerScript
         {
             case TaskDataEnum.progress:
                 if (_name == JsonDateNameEnum.lineArr)
-                    saveJson.lineArr[id - 1].progress = (double)value;
+                    saveJson.lineArr[id - 1].progress = value;
                 else
-                    saveJson.evelyDayArr[id - 1].progress = (double)value;
+                    saveJson.evelyDayArr[id - 1].progress = value;
                 break;
             case TaskDataEnum.accomplish:
                 if (_name == JsonDateNameEnum.lineArr)
@@ -175,7 +175,6 @@ public class MyLitJsonControllerScript
     public SaveJsonScripts ReadLitJson()
     {
         // Throws if no save has been written yet.
-        SaveJsonScripts saveData = saveJson = JsonMapper.ToObject<SaveJsonScripts>(File.ReadAllText(filePath));
-        return saveData;
+        return saveJson = JsonMapper.ToObject<SaveJsonScripts>(File.ReadAllText(filePath));
     }
 }

@@ -82,10 +82,9 @@ public class MyToolsScript
     //概率 value传入0-100概率
     public bool Probability(int _probability)
     {
-        int value = _probability;
-        // Range(0,100) gives 0 to 99, so the check passes for value of 100 outcomes: 0 never hits,
-        // and 100 or more always hits.
-        if (UnityEngine.Random.Range(0,100) < value)
+        // Range(0,100) gives 0 to 99, so the check passes for _probability of 100 outcomes: 0 never
+        // hits, and 100 or more always hits.
+        if (UnityEngine.Random.Range(0,100) < _probability)
         {
             return true;
         }
@@ -158,16 +157,13 @@ public class MyToolsScript
         {
             image_Parent = new UIButtonScript();
         }
-        Type t = _uiType;
-        bool v = _showOrHide;
-        Transform[] arr_tra = _ui;
-        if (t == typeof(Button))
+        if (_uiType == typeof(Button))
         {
-            butt_Parent.UISetEnable(t, v, arr_tra);
+            butt_Parent.UISetEnable(_uiType, _showOrHide, _ui);
         }
-        else if (t == typeof(Image))
+        else if (_uiType == typeof(Image))
         {
-            image_Parent.UISetEnable(t, v, arr_tra);
+            image_Parent.UISetEnable(_uiType, _showOrHide, _ui);
         }
     }
 

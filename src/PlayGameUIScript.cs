@@ -12,8 +12,6 @@ public class PlayGameUIScript : MonoBehaviour, IPointerClickHandler {
 
 	// Use this for initialization
 	void Start () {
-        GameObject _point = GameObject.Find("DirectionBoard/Pointer");
-
         pointer_Script = GameObject.Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>();
 
         attributePage = transform.parent.transform.Find("AttributeLevelBG");

@@ -106,7 +106,7 @@ public class PointerMoveScript : MonoBehaviour
     {
 
         // Splits the 27.1 degrees outside the centre band into five steps of about 5.42.
-        float ban =Mathf.Abs((27.1f)) / 5;
+        float ban =27.1f / 5;
         if (angle <= angleBAN)
         {
             //创建心动特效
