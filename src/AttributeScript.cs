@@ -133,40 +133,40 @@ public class AttributeScript : MonoBehaviour {
                 int forceLevelNum = GameControllerScript.Instance.Force;
                 goldNum = GetUpLevelGoldNum(forceLevelNum);
                 // The bonus shown is 10% per level, e.g. level 3 shows 30%.
-                int addShowArrtNum = forceLevelNum * 10;
+                int addShowAttrNum = forceLevelNum * 10;
 
                 attributShow.transform.Find("UpLevelBut/GoldUpLevelNumText").GetComponent<Text>().text = goldNum.ToString();
                 attributShow.transform.Find("ShowLevelText").GetComponent<Text>().text = "力量" + "(" + forceLevelNum.ToString() + "级)";
-                attributShow.transform.Find("Text").GetComponent<Text>().text = "踢球力量增加" + addShowArrtNum + "%";
+                attributShow.transform.Find("Text").GetComponent<Text>().text = "踢球力量增加" + addShowAttrNum + "%";
                 break;
 
             case AttributeEnum.Speed:
                 int speedLevelNum = GameControllerScript.Instance.Speed;
                 goldNum = GetUpLevelGoldNum(speedLevelNum);
                 Debug.Log(goldNum);
-                addShowArrtNum = speedLevelNum * 10;
+                addShowAttrNum = speedLevelNum * 10;
 
                 attributShow.transform.Find("UpLevelBut/GoldUpLevelNumText").GetComponent<Text>().text = goldNum.ToString();
                 attributShow.transform.Find("ShowLevelText").GetComponent<Text>().text = "速度" + "(" + speedLevelNum.ToString() + "级)";
-                attributShow.transform.Find("Text").GetComponent<Text>().text = "踢球速度增加" + addShowArrtNum + "%";
+                attributShow.transform.Find("Text").GetComponent<Text>().text = "踢球速度增加" + addShowAttrNum + "%";
                 break;
             case AttributeEnum.Elasticity:
-                int elastictyLevelNum = GameControllerScript.Instance.Elastic;
-                goldNum = GetUpLevelGoldNum(elastictyLevelNum);
-                addShowArrtNum = elastictyLevelNum * 10;
+                int elasticityLevelNum = GameControllerScript.Instance.Elastic;
+                goldNum = GetUpLevelGoldNum(elasticityLevelNum);
+                addShowAttrNum = elasticityLevelNum * 10;
 
                 attributShow.transform.Find("UpLevelBut/GoldUpLevelNumText").GetComponent<Text>().text = goldNum.ToString();
-                attributShow.transform.Find("ShowLevelText").GetComponent<Text>().text = "弹力" + "(" + elastictyLevelNum.ToString() + "级)";
-                attributShow.transform.Find("Text").GetComponent<Text>().text = "踢球弹力增加" + addShowArrtNum + "%";
+                attributShow.transform.Find("ShowLevelText").GetComponent<Text>().text = "弹力" + "(" + elasticityLevelNum.ToString() + "级)";
+                attributShow.transform.Find("Text").GetComponent<Text>().text = "踢球弹力增加" + addShowAttrNum + "%";
                 break;
             case AttributeEnum.OFFLine:
-                int offLintLevelNum = GameControllerScript.Instance.OFFLineNum;
-                goldNum = GetUpLevelGoldNum(offLintLevelNum);
-                addShowArrtNum = offLintLevelNum * 10;
+                int offLineLevelNum = GameControllerScript.Instance.OFFLineNum;
+                goldNum = GetUpLevelGoldNum(offLineLevelNum);
+                addShowAttrNum = offLineLevelNum * 10;
 
                 attributShow.transform.Find("UpLevelBut/GoldUpLevelNumText").GetComponent<Text>().text = goldNum.ToString();
-                attributShow.transform.Find("ShowLevelText").GetComponent<Text>().text = "离线" + "(" + offLintLevelNum.ToString() + "级)";
-                attributShow.transform.Find("Text").GetComponent<Text>().text = "离线金币增加" + addShowArrtNum + "%";
+                attributShow.transform.Find("ShowLevelText").GetComponent<Text>().text = "离线" + "(" + offLineLevelNum.ToString() + "级)";
+                attributShow.transform.Find("Text").GetComponent<Text>().text = "离线金币增加" + addShowAttrNum + "%";
                 break;
             default:
                 break;

@@ -6,12 +6,12 @@ using UnityEngine.SceneManagement;
 public class LoadGameScript : MonoBehaviour
 {
     private SceneNameEnum targetLoadSceneName;
-    Vector3 maxPostion;
+    Vector3 maxPosition;
 
     private void Start()
     {
         // Expects a sibling named MaxBallPos that marks the bar's full position.
-        maxPostion = transform.parent.Find("MaxBallPos").transform.localPosition;
+        maxPosition = transform.parent.Find("MaxBallPos").transform.localPosition;
     }
     AsyncOperation async;
     IEnumerator LoadScene()
@@ -44,7 +44,7 @@ public class LoadGameScript : MonoBehaviour
         {
             nowprocess++;
         }
-        transform.localPosition = new Vector3(maxPostion.x * nowprocess / 100, transform.localPosition.y, transform.localPosition.z);
+        transform.localPosition = new Vector3(maxPosition.x * nowprocess / 100, transform.localPosition.y, transform.localPosition.z);
 
         if (nowprocess == 100)
         {

@@ -8,14 +8,14 @@ using UnityEngine.SceneManagement;
 
 public class MyToolsScript
 {   //单例模式
-    private static MyToolsScript _intance;
+    private static MyToolsScript _instance;
     public static MyToolsScript Instance
     {
         get
         {
-            if (_intance == null)
-                _intance = new MyToolsScript();
-            return _intance;
+            if (_instance == null)
+                _instance = new MyToolsScript();
+            return _instance;
         }
     }
 
@@ -47,26 +47,26 @@ public class MyToolsScript
         float aspect = cam.aspect;
         // Half height of the view at this distance; for a 60 degree field at distance 10 it is 10
         // * tan 30° ≈ 5.77, and width is that times the aspect.
-        float hight = distance * Mathf.Tan(halfFovRad);
-        float width = hight * aspect;
+        float height = distance * Mathf.Tan(halfFovRad);
+        float width = height * aspect;
         Transform tra = cam.transform;
        
         // Order is top-left, top-right, bottom-left, bottom-right.
         item[0]= tra.position- tra.right * width;
-        item[0] += tra.up * hight;
+        item[0] += tra.up * height;
      
         item[0] += tra.forward * distance;
 
         item[1] = tra.position+ tra.right * width;
-        item[1] += tra.up * hight;
+        item[1] += tra.up * height;
         item[1] += tra.forward * distance;
 
         item[2] = tra.position - tra.right * width;
-        item[2] -= tra.up * hight;
+        item[2] -= tra.up * height;
         item[2] += tra.forward * distance;
 
         item[3] = tra.position + tra.right * width;
-        item[3] -= tra.up * hight;
+        item[3] -= tra.up * height;
         item[3] += tra.forward * distance;
 
         return item;
@@ -169,13 +169,13 @@ public class MyToolsScript
 
     //Image
     UIImageScript _image;
-    public void UIImageSetSprite(Sprite[] _sprrte_Arr, params Transform[] ui_obj)
+    public void UIImageSetSprite(Sprite[] _sprite_Arr, params Transform[] ui_obj)
     {
         if (_image == null)
         {
             _image = new UIImageScript();
         }
-        _image.SetImageSprite(_sprrte_Arr, ui_obj);
+        _image.SetImageSprite(_sprite_Arr, ui_obj);
     }
 
 

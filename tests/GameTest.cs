@@ -14,7 +14,7 @@ public abstract class GameTest : IDisposable
 
     protected void Start(string timeUrl = null)
     {
-        typeof(MyToolsScript).GetField("_intance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        typeof(MyToolsScript).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         StaticData.Ins = null;
         GameControllerScript.Instance = null;
         Host.Start(Data, timeUrl);
