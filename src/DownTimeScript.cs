@@ -14,7 +14,7 @@ public class DownTimeScript : MonoBehaviour
     }
     float timer;
 
-    bool whetherContinuous;
+    bool whetherOver;
     int downTimeCount;
     private int currentCount;
     float secondTime;
@@ -66,9 +66,9 @@ public class DownTimeScript : MonoBehaviour
                 // seconds.
                 if (currentCount == downTimeCount && downTimeCount != 0)
                 {
-                    whetherContinuous = true;
+                    whetherOver = true;
                 }
-                if (whetherContinuous)
+                if (whetherOver)
                 {
                     DownTimeOver();
                 }

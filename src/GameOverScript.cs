@@ -8,8 +8,8 @@ public class GameOverScript : MonoBehaviour
 {
     float timer;
     float timerCD = 0.1f;
-    bool recordBollPos=true;
-    Vector3 UpPos;
+    bool recordBallPos=true;
+    Vector3 lastPos;
 
     private void FixedUpdate()
     {
@@ -24,17 +24,17 @@ public class GameOverScript : MonoBehaviour
             {
                 if (transform.position.z >= 50)
                 {
-                    if (recordBollPos)
+                    if (recordBallPos)
                     {
-                        UpPos = transform.position;
-                        recordBollPos = false;
+                        lastPos = transform.position;
+                        recordBallPos = false;
                     }
                     timer += Time.deltaTime;
                     if (timer >= timerCD)
                     {
                         // Exact equality means the ball has not moved at all over the interval;
                         // any drift restarts the check.
-                        if (UpPos == transform.position)
+                        if (lastPos == transform.position)
                         {
                             GameControllerScript.Instance.FootBallMove = false;
                             GameControllerScript.Instance.FlyDistance = (int)transform.position.z;
@@ -53,7 +53,7 @@ public class GameOverScript : MonoBehaviour
                             }
                             Debug.Log(transform.position.z);
                         }
-                        recordBollPos = true;
+                        recordBallPos = true;
                         timer = 0;
                     }
                     

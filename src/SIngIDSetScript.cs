@@ -12,18 +12,18 @@ public class SIngIDSetScript : MonoBehaviour
     public Sprite yellowBG;
     public Sprite greenBG;
     public Transform accomplishASingIn;
-    SaveJsonScripts singInDataArrTemp;
+    SaveJsonScripts saveData;
 	 private void Start()
     {
         accomplishASingIn = transform.Find("RedBackground/AccomplishSinginImage");
-          singInDataArrTemp = MyToolsScript.Instance.JsonController.ReadLitJson();
+          saveData = MyToolsScript.Instance.JsonController.ReadLitJson();
         // Needs the save file and a seven-entry sign-in array; ID n reads entry n - 1.
         switch (ID)
         {
             case 1:
                 showDayNum.text = "第一天";
                 award.text = "100";
-                if (singInDataArrTemp.singInDataArr[0].HaveToReceive == 1)
+                if (saveData.singInDataArr[0].HaveToReceive == 1)
                 {
                     accomplishASingIn.gameObject.SetActive(true);
                 }
@@ -31,7 +31,7 @@ public class SIngIDSetScript : MonoBehaviour
             case 2:
                 showDayNum.text = "第二天";
                 award.text = "100";
-                if (singInDataArrTemp.singInDataArr[1].HaveToReceive == 1)
+                if (saveData.singInDataArr[1].HaveToReceive == 1)
                 {
                     accomplishASingIn.gameObject.SetActive(true);
                 }
@@ -39,7 +39,7 @@ public class SIngIDSetScript : MonoBehaviour
             case 3:
                 showDayNum.text = "第三天";
                 award.text = "200";
-                if (singInDataArrTemp.singInDataArr[2].HaveToReceive == 1)
+                if (saveData.singInDataArr[2].HaveToReceive == 1)
                 {
                     accomplishASingIn.gameObject.SetActive(true);
                 }
@@ -47,7 +47,7 @@ public class SIngIDSetScript : MonoBehaviour
             case 4:
                 showDayNum.text = "第四天";
                 award.text = "200";
-                if (singInDataArrTemp.singInDataArr[3].HaveToReceive == 1)
+                if (saveData.singInDataArr[3].HaveToReceive == 1)
                 {
                     accomplishASingIn.gameObject.SetActive(true);
                 }
@@ -55,7 +55,7 @@ public class SIngIDSetScript : MonoBehaviour
             case 5:
                 showDayNum.text = "第五天";
                 award.text = "200";
-                if (singInDataArrTemp.singInDataArr[4].HaveToReceive == 1)
+                if (saveData.singInDataArr[4].HaveToReceive == 1)
                 {
                     accomplishASingIn.gameObject.SetActive(true);
                 }
@@ -63,7 +63,7 @@ public class SIngIDSetScript : MonoBehaviour
             case 6:
                 showDayNum.text = "第六天";
                 award.text = "300";
-                if (singInDataArrTemp.singInDataArr[5].HaveToReceive == 1)
+                if (saveData.singInDataArr[5].HaveToReceive == 1)
                 {
                     accomplishASingIn.gameObject.SetActive(true);
                 }
@@ -71,7 +71,7 @@ public class SIngIDSetScript : MonoBehaviour
             case 7:
                 showDayNum.text = "第七天";
                 award.text = "500";
-                if (singInDataArrTemp.singInDataArr[6].HaveToReceive == 1)
+                if (saveData.singInDataArr[6].HaveToReceive == 1)
                 {
                     accomplishASingIn.gameObject.SetActive(true);
                 }
